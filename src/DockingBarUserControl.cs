@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using RootPro.RootProCAD;
-using RootPro.RootProCAD.UI;
-using RootPro.RootProCAD.UI.Controls;
-using RootPro.RootProCAD.Command;
-using RootPro.RootProCAD.Geometry;
+using ObleTia.ObleTiaCAD;
+using ObleTia.ObleTiaCAD.UI;
+using ObleTia.ObleTiaCAD.UI.Controls;
+using ObleTia.ObleTiaCAD.Command;
+using ObleTia.ObleTiaCAD.Geometry;
 
 namespace RCAddInControlsSampleCS
 {
