@@ -1098,8 +1098,8 @@ namespace RCAddInControlsSampleCS
         }
 
         /// <summary>
-        /// Arrow keys and Space are handled here so movement follows a fixed order: Normal, Pls,
-        /// Custom, Transparent, wrapping around and skipping Custom when there are no custom
+        /// Arrow keys and Space are handled here so movement follows a fixed order: Normal, Transparent,
+        /// Pls, Custom, wrapping around and skipping Custom when there are no custom
         /// hatches; the new choice is applied right away.
         /// </summary>
         private void hatchStyleRadioButton1_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)

@@ -44,11 +44,27 @@ namespace RCAddInControlsSampleCS.Tests
         public void Select(params Shape[] shapes) => Doc.SelectionManager.SelectShapes(shapes);
 
         /// <summary>A user's pick in a combo: the item is selected, then SelectionChangeCommitted.</summary>
-        public void Pick(string comboName, Func<object, bool> item)
+        public T Pick<T>(string name, Action<T> select) where T : ComboBox
         {
-            var combo = Get<ComboBox>(comboName);
-            combo.SelectedIndex = combo.Items.Cast<object>().ToList().FindIndex(o => item(o));
+            var combo = Get<T>(name);
+            select(combo);
             Raise(combo, "OnSelectionChangeCommitted", EventArgs.Empty);
+            return combo;
+        }
+
+        /// <summary>A click on a radio button: it is checked, then MouseClick.</summary>
+        public void Click(string name)
+        {
+            var button = Get<RadioButton>(name);
+            button.PerformClick();
+            Raise(button, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+        }
+
+        public void Key(string name, Keys key)
+        {
+            Control control = Get<Control>(name);
+            Raise(control, "OnPreviewKeyDown", new PreviewKeyDownEventArgs(key));
+            Raise(control, "OnKeyDown", new KeyEventArgs(key));
         }
 
         /// <summary>Calls a control's protected On… method, as its window would.</summary>

@@ -146,9 +146,10 @@ namespace ObleTia.ObleTiaCAD
         public string Name { get; }
     }
 
+    /// <summary>A paper shows in a drawing view with its layouts, any other drawing in a frame view.</summary>
     public class DrawingView : TabView
     {
-        public DrawingView(Drawing drawing) : base(drawing is Paper ? TabViewType.FrameView : TabViewType.DrawingView, drawing.Name)
+        public DrawingView(Drawing drawing) : base(drawing is Paper ? TabViewType.DrawingView : TabViewType.FrameView, drawing.Name)
         {
             Drawing = drawing;
         }
