@@ -87,6 +87,7 @@ namespace RCAddInControlsSampleCS.Tests
         {
             using (var host = new Host())
             {
+                host.ShowTab("arrowTabPage");
                 var linear = host.Shape<LinearDimensionShape>();
                 var radius = host.Shape<RadiusDimensionShape>();
                 host.Select(linear, radius, host.Shape<LeadShape>());
@@ -111,6 +112,7 @@ namespace RCAddInControlsSampleCS.Tests
         {
             using (var host = new Host())
             {
+                host.ShowTab("pointMarkerTabPage");
                 var marker = host.Shape<PointMarkerShape>();
                 var text = host.Shape<TextShape>();
                 host.Select(marker, text);

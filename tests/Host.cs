@@ -37,6 +37,12 @@ namespace RCAddInControlsSampleCS.Tests
 
         public T Get<T>(string name) where T : Control => (T)Panel.Controls.Find(name, true).Single();
 
+        public void ShowTab(string name)
+        {
+            Get<TabControl>("rcControlsTabControl").SelectedTab = Get<TabPage>(name);
+            Pump();
+        }
+
         public T Shape<T>(int index = 0) where T : Shape => Doc.Shapes.OfType<T>().ElementAt(index);
 
         public Layer Layer(string name) => Doc.LayerTable.AllLayers.Single(l => l.Name == name);

@@ -62,10 +62,11 @@ namespace RCAddInControlsSampleCS.Tests
                 try
                 {
                     Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
-                    var name = new AssemblyName("RCAddInControlsSampleCS.resources") { CultureInfo = new CultureInfo("de-DE") };
-                    AssemblyBuilder builder = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save, folder);
-                    builder.DefineDynamicModule(name.Name, name.Name + ".dll");
-                    builder.Save(name.Name + ".dll");
+                    AppDomain builder = AppDomain.CreateDomain("satellite builder", null,
+                        new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(StartupTests).Assembly.Location) });
+                    builder.SetData("folder", folder);
+                    builder.DoCallBack(SaveSatellite);
+                    AppDomain.Unload(builder);
 
                     Assert.Null(ask("RCAddInControlsSampleCS.resources, Culture=fr-FR"));
                     Assembly satellite = ask("RCAddInControlsSampleCS.resources, Culture=de-DE");
@@ -78,6 +79,16 @@ namespace RCAddInControlsSampleCS.Tests
                     Directory.Delete(folder, true);
                 }
             }
+        }
+
+        /// <summary>Writes an empty de-DE satellite of the add-in, in its own domain so that it isn't loaded here.</summary>
+        private static void SaveSatellite()
+        {
+            var name = new AssemblyName("RCAddInControlsSampleCS.resources") { CultureInfo = new CultureInfo("de-DE") };
+            AssemblyBuilder builder = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save,
+                (string)AppDomain.CurrentDomain.GetData("folder"));
+            builder.DefineDynamicModule(name.Name, name.Name + ".dll");
+            builder.Save(name.Name + ".dll");
         }
     }
 }
