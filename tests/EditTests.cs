@@ -108,6 +108,67 @@ namespace RCAddInControlsSampleCS.Tests
         }
 
         [Fact]
+        public void J11_Hatching_TypeButtonsAndKeys_CustomRule_FillColor_SettingsButton()
+        {
+            using (var host = new Host())
+            {
+                host.ShowTab("hatchPage");
+                HatchSettings settings = host.Doc.HatchSettings;
+                var custom = host.Get<RadioButton>("hatchStyleRadioButton3");
+                host.Click("hatchStyleRadioButton4");
+                Assert.Equal(HatchType.Transparent, settings.HatchType);
+                Assert.False(host.Get<GroupBox>("fillColorGroupBox").Enabled);
+                host.Key("hatchStyleRadioButton4", Keys.Right);
+                Assert.Equal(HatchType.Pls, settings.HatchType);
+                host.Key("hatchStyleRadioButton2", Keys.Down);
+                Assert.Equal(HatchType.Custom, settings.HatchType);
+                host.Key("hatchStyleRadioButton3", Keys.Right);
+                Assert.Equal(HatchType.Normal, settings.HatchType);
+
+                host.Doc.CustomHatchs.Delete(host.Doc.CustomHatchs[0]);
+                Assert.False(custom.Enabled);
+                host.Key("hatchStyleRadioButton1", Keys.Up);
+                Assert.Equal(HatchType.Pls, settings.HatchType);
+                host.Key("hatchStyleRadioButton2", Keys.Right);
+                Assert.Equal(HatchType.Normal, settings.HatchType);
+                custom.Checked = true;
+                Host.Raise(custom, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                Assert.Equal(HatchType.Normal, settings.HatchType);
+                Assert.True(host.Get<RadioButton>("hatchStyleRadioButton1").Checked);
+
+                HatchShape normal = host.Shape<HatchShape>(0), pls = host.Shape<HatchShape>(1);
+                host.Select(normal, pls);
+                custom.Checked = true;
+                Host.Raise(custom, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0));
+                Assert.Equal(new[] { HatchType.Normal, HatchType.Pls }, new[] { normal.HatchType, pls.HatchType });
+                Assert.True(host.Get<RadioButton>("hatchStyleRadioButton0").Checked);
+                Assert.Equal("command: EditChangeHatchSetting", Host.Output(() => host.Get<Button>("hatchSettingsButton").PerformClick()).Trim());
+                host.Doc.CustomHatchs.Add(new CustomHatch("Tiles"));
+                Assert.True(custom.Enabled);
+
+                Action<string, int> cell = (name, index) =>
+                {
+                    var cells = host.Get<RcColorCellsControl>(name);
+                    int size = cells.GetTotalButtonsWidth() / Math.Min(8, name.StartsWith("rcStandard") ? 16 : host.Doc.Colors.UserColors.Count());
+                    Host.Raise(cells, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, index % 8 * size + size / 2, index / 8 * size + size / 2, 0));
+                };
+                host.Select(normal);
+                cell("rcStandardColorCellsControl", 5);
+                Assert.Equal(6, normal.BackgroundColorNumber);
+                cell("rcUserColorCellsControl", 0);
+                Assert.Equal(17, normal.BackgroundColorNumber);
+                host.Get<RadioButton>("rcLayerColorRadioButton").PerformClick();
+                Assert.Equal(0, normal.BackgroundColorNumber);
+
+                host.Select();
+                cell("rcStandardColorCellsControl", 8);
+                Assert.Equal(9, settings.BackgroundColor.Number);
+                Assert.Equal("9", host.Get<Label>("selectedColorNumberLabel").Text);
+                Assert.Equal("command: SettingsHatchSetting", Host.Output(() => host.Key("hatchSettingsButton", Keys.Return)).Trim());
+            }
+        }
+
+        [Fact]
         public void J12_PointMarkerAndText_TextAnchorMovesSoTheTextStays()
         {
             using (var host = new Host())

@@ -504,6 +504,7 @@ namespace ObleTia.ObleTiaCAD
         }
 
         public int Count => items.Count;
+        public CustomHatch this[int index] => items[index];
 
         public void Add(CustomHatch hatch)
         {
