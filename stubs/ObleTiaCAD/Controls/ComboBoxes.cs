@@ -13,6 +13,23 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
 {
     public class RcGroupBox : GroupBox
     {
+        /// <summary>
+        /// Arrow keys move among the group's radio buttons in tab order and check the one reached,
+        /// skipping hidden and disabled ones, as Windows does (Mono's own handling leaves the group).
+        /// </summary>
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            List<RadioButton> radios = Controls.OfType<RadioButton>().Where(r => r.Visible && r.Enabled).OrderBy(r => r.TabIndex).ToList();
+            int index = radios.FindIndex(r => r.Focused);
+            if (index < 0 || (key != Keys.Left && key != Keys.Right && key != Keys.Up && key != Keys.Down))
+                return base.ProcessDialogKey(keyData);
+            int step = key == Keys.Right || key == Keys.Down ? 1 : -1;
+            RadioButton next = radios[(index + step + radios.Count) % radios.Count];
+            next.Focus();
+            next.Checked = true;
+            return true;
+        }
     }
 
     /// <summary>Drawing helpers shared by the owner-drawn combos.</summary>
