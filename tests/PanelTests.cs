@@ -43,7 +43,7 @@ namespace RCAddInControlsSampleCS.Tests
                 Host.Pump();
                 Assert.Equal(tabs, host.Panel.Size);
 
-                host.Bar.Window.ClientSize = new Size(300, 300);
+                host.Panel.FindForm().ClientSize = new Size(300, 300);
                 host.App.Settings.DisplayFontRatio = 1.5;
                 Assert.NotEqual(tabs, host.Panel.Size);
 
@@ -55,7 +55,7 @@ namespace RCAddInControlsSampleCS.Tests
                 Size docked = host.Panel.Size;
                 host.App.Settings.DisplayFontName = "Serif";
                 Assert.Equal(docked, host.Panel.Size);
-                Assert.Same(host.App.MainWindow, host.Bar.Window);
+                Assert.Same(host.App.MainWindow, host.Panel.FindForm());
             }
         }
 

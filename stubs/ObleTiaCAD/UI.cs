@@ -120,9 +120,6 @@ namespace ObleTia.ObleTiaCAD.UI
             }
         }
 
-        /// <summary>Floating: the tool window. Docked: the host window.</summary>
-        public Form Window => floating ? floatForm : app.MainWindow;
-
         private Form NewFloatForm()
         {
             var form = new Form
