@@ -11,12 +11,11 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
     /// <summary>A radio button with a swatch of the layer's color beside its text.</summary>
     public class RcLayerColorRadioButton : RadioButton
     {
-        private Application app;
         private ColorItem color;
 
+        /// <summary>Nothing to follow: the items come from the document given to UpdateComboBoxItems / UpdateColors.</summary>
         public void SetApplication(Application app)
         {
-            this.app = app;
         }
 
         /// <summary>The swatch shows the color; null shows none.</summary>
@@ -252,14 +251,12 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
         }
 
         public CellRowCount cellRowCount = CellRowCount.Normal;
-        private Application app;
 
         public event ColorCellCheckedChangedEventHandler<CellEventArgs> ColorCellCheckedChanged;
 
         /// <summary>The standard colors of the active document, or of a new document's table when none.</summary>
         public void SetApplication(Application app)
         {
-            this.app = app;
             ColorItemCollection colors = app?.ActiveDocument?.Colors ?? new ColorItemCollection();
             SetCells(colors.StandardColors);
         }
@@ -287,13 +284,11 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
             public int number;
         }
 
-        private Application app;
 
         public event ColorCellCheckedChangedEventHandler<CellEventArgs> ColorCellCheckedChanged;
 
         public void SetApplication(Application app)
         {
-            this.app = app;
             UpdateColors(app?.ActiveDocument?.Colors);
         }
 

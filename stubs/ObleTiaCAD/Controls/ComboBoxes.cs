@@ -151,7 +151,6 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
 
         internal NumberedItems<ColorItem> Items { get; }
         internal ColorItemCollection Colors { get; private set; }
-        internal Application App { get; set; }
         internal bool LayerMode { get; private set; }
         internal int LayerColorNumber { get; private set; } = -1;
 
@@ -271,9 +270,9 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
             }
         }
 
+        /// <summary>Nothing to follow: the items come from the document given to UpdateComboBoxItems / UpdateColors.</summary>
         public void SetApplication(Application app)
         {
-            core.App = app;
         }
 
         public void UpdateComboBoxItems(Document doc, bool keepSelection)
@@ -343,9 +342,9 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
             set { core.SetLayerMode(value, true); }
         }
 
+        /// <summary>Nothing to follow: the items come from the document given to UpdateComboBoxItems / UpdateColors.</summary>
         public void SetApplication(Application app)
         {
-            core.App = app;
         }
 
         public void UpdateComboBoxItems(Document doc, bool keepSelection)
@@ -379,7 +378,6 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
     public class RcLineTypeComboBox : ComboBox
     {
         private readonly NumberedItems<LinetypeItem> items;
-        private Application app;
         private LinetypeItemCollection linetypes;
         private bool layerMode;
         private bool showName = true;
@@ -415,9 +413,9 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
             }
         }
 
+        /// <summary>Nothing to follow: the items come from the document given to UpdateComboBoxItems / UpdateColors.</summary>
         public void SetApplication(Application app)
         {
-            this.app = app;
         }
 
         public void UpdateComboBoxItems(Document doc, bool keepSelection)
@@ -483,7 +481,6 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
     public class RcLineWidthComboBox : ComboBox
     {
         private readonly NumberedItems<LinewidthItem> items;
-        private Application app;
         private LinewidthItemCollection linewidths;
         private bool layerMode;
         private int layerNumber = -1;
@@ -508,9 +505,9 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
             }
         }
 
+        /// <summary>Nothing to follow: the items come from the document given to UpdateComboBoxItems / UpdateColors.</summary>
         public void SetApplication(Application app)
         {
-            this.app = app;
         }
 
         public void UpdateComboBoxItems(Document doc, bool keepSelection)
