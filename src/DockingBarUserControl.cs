@@ -2459,6 +2459,8 @@ namespace RCAddInControlsSampleCS
             UpdateLayerGroupToLayerListBox();
 
             UpdateCurrentLayerAttribute();
+
+            SelectedShapeChaged();
         }
 
         private void App_LayerAdded(object sender, LayerEventArgs e)
@@ -3171,6 +3173,7 @@ namespace RCAddInControlsSampleCS
                     // サンプルドッキングウィンドウを可視状態に変更する時、控えられてできるコントロールを活発させる。
                     Document doc = AppAddIn.ActiveDocument;
                     UpdateControls(doc);
+                    UpdateAppSettingControls();
                 }
                 else
                 {

@@ -203,6 +203,11 @@ namespace RCAddInControlsSampleCS.Tests
 
                 host.App.Settings.SelectedShapeColor = Color.Lime.ToArgb();
                 Assert.Equal(Color.Lime.ToArgb(), combo.ColorRGBModeValue.ToArgb());
+
+                host.Bar.Visible = false;
+                host.App.Settings.SelectedShapeColor = Color.Red.ToArgb();
+                host.App.CommandManager.MacroCommands.Single().Callback();
+                Assert.Equal(Color.Red.ToArgb(), combo.ColorRGBModeValue.ToArgb());
             }
         }
 

@@ -79,6 +79,12 @@ namespace RCAddInControlsSampleCS.Tests
                     Host.Pump();
                     Assert.Equal(1, counter.Count);
                     Assert.Equal(7, color.GetSelectedColorNumber());
+
+                    first.ColorNumber = 8;
+                    second.ColorNumber = 8;
+                    Host.Pump();
+                    Assert.Equal(2, counter.Count);
+                    Assert.Equal(8, color.GetSelectedColorNumber());
                 }
                 finally
                 {
@@ -114,7 +120,7 @@ namespace RCAddInControlsSampleCS.Tests
                 Layer added = host.Doc.LayerTable.AddLayer(root, "New");
                 Assert.Contains(added, list.Items.Cast<Layer>());
 
-                list.SelectedItem = added;
+                list.SelectedItem = host.Layer("Walls");
                 host.Doc.LayerTable.MoveLayer(added, 0);
                 Assert.Same(added, list.Items[0]);
                 Assert.Same(added, list.SelectedItem);
@@ -124,8 +130,11 @@ namespace RCAddInControlsSampleCS.Tests
 
                 host.Doc.LayerTable.CurrentLayer.Color = host.Doc.Colors.GetColorByNumber(6);
                 Assert.Equal(6, host.Get<RcColorComboBox>("rcCurrentLayerColorComboBox").GetSelectedColorNumber());
+                host.Select(host.Shape<BasicShape>(0), host.Shape<BasicShape>(3));
                 host.Doc.LayerTable.CurrentLayer = host.Layer("Walls");
                 Assert.Equal(2, host.Get<RcColorComboBox>("rcCurrentLayerColorComboBox").GetSelectedColorNumber());
+                Assert.Equal(3, host.Get<RcColorComboBox>("rcColorComboBox").GetSelectedColorNumber());
+                Assert.Equal(1, host.Get<RcLineTypeComboBox>("rcLineTypeComboBox").GetSelectedLineTypeNumber());
             }
         }
     }
