@@ -24,11 +24,11 @@ namespace RCAddInControlsSampleCS.Tests
         public readonly Document Doc = SampleDocument.Create();
         public readonly AppAddIn AddIn;
 
-        public Host()
+        public Host(string addInPath = null)
         {
             App.ActivateDocument(Doc);
             App.MainWindow.Show();
-            AddIn = (AppAddIn)App.LoadAddIn(typeof(AppAddIn).Assembly.Location);
+            AddIn = (AppAddIn)App.LoadAddIn(addInPath ?? typeof(AppAddIn).Assembly.Location);
             Pump();
         }
 

@@ -47,48 +47,67 @@ namespace RCAddInControlsSampleCS.Tests
         }
 
         [Fact]
-        public void J3_ResolveAssembly_LoadedAnyVersion_CultureFolder_OtherwiseNull()
+        public void J3_AddInFromItsOwnFolder_SatelliteForUICulture_LoadedAnyVersion_OtherwiseNull()
         {
-            using (var host = new Host())
+            string here = Path.GetDirectoryName(typeof(StartupTests).Assembly.Location);
+            string folder = Path.Combine(Path.GetTempPath(), "RCAddIn-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(folder, "de-DE"));
+            foreach (string file in new[] { "RCAddInControlsSampleCS.dll", "libUser32.so" })
+                File.Copy(Path.Combine(here, file), Path.Combine(folder, file));
+            try
             {
-                MethodInfo resolve = typeof(AppAddIn).GetMethod("ResolveAssembly", BindingFlags.Instance | BindingFlags.NonPublic);
-                Func<string, Assembly> ask = name => (Assembly)resolve.Invoke(host.AddIn, new object[] { null, new ResolveEventArgs(name) });
+                // The satellite is written in one domain and the host runs in another, so that
+                // neither is kept loaded in this one.
+                var setup = new AppDomainSetup { ApplicationBase = here };
+                AppDomain builder = AppDomain.CreateDomain("satellite builder", null, setup);
+                builder.SetData("folder", folder);
+                builder.DoCallBack(SaveSatellite);
+                AppDomain.Unload(builder);
 
-                Assert.Same(typeof(ObleTia.ObleTiaCAD.Application).Assembly, ask("ObleTiaCAD, Version=9.9.9.9"));
-
-                CultureInfo oldCulture = Thread.CurrentThread.CurrentUICulture;
-                string folder = Path.Combine(Path.GetDirectoryName(host.AddIn.AddInFullPath), "de-DE");
-                Directory.CreateDirectory(folder);
-                try
-                {
-                    Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
-                    AppDomain builder = AppDomain.CreateDomain("satellite builder", null,
-                        new AppDomainSetup { ApplicationBase = Path.GetDirectoryName(typeof(StartupTests).Assembly.Location) });
-                    builder.SetData("folder", folder);
-                    builder.DoCallBack(SaveSatellite);
-                    AppDomain.Unload(builder);
-
-                    Assert.Null(ask("RCAddInControlsSampleCS.resources, Culture=fr-FR"));
-                    Assembly satellite = ask("RCAddInControlsSampleCS.resources, Culture=de-DE");
-                    Assert.Equal(Path.Combine(folder, "RCAddInControlsSampleCS.resources.dll"), satellite.Location);
-                    Assert.Null(ask("Missing.Library, Version=1.0.0.0"));
-                }
-                finally
-                {
-                    Thread.CurrentThread.CurrentUICulture = oldCulture;
-                    Directory.Delete(folder, true);
-                }
+                AppDomain host = AppDomain.CreateDomain("host", null, setup);
+                host.SetData("folder", folder);
+                host.DoCallBack(LoadAddInCopyInGerman);
+                Assert.Equal("Grundform-Vorgaben", host.GetData("title"));
+                Assert.True((bool)host.GetData("loaded any version"));
+                Assert.True((bool)host.GetData("null otherwise"));
+                AppDomain.Unload(host);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
             }
         }
 
-        /// <summary>Writes an empty de-DE satellite of the add-in, in its own domain so that it isn't loaded here.</summary>
+        /// <summary>Writes a de-DE satellite of the add-in that translates one group title.</summary>
         private static void SaveSatellite()
         {
+            string folder = Path.Combine((string)AppDomain.CurrentDomain.GetData("folder"), "de-DE");
             var name = new AssemblyName("RCAddInControlsSampleCS.resources") { CultureInfo = new CultureInfo("de-DE") };
-            AssemblyBuilder builder = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save,
-                (string)AppDomain.CurrentDomain.GetData("folder"));
-            builder.DefineDynamicModule(name.Name, name.Name + ".dll");
+            AssemblyBuilder builder = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save, folder);
+            ModuleBuilder module = builder.DefineDynamicModule(name.Name, name.Name + ".dll");
+            module.DefineResource("RCAddInControlsSampleCS.Properties.Resources.de-DE.resources", "")
+                .AddResource("generalShapeSettingsGroupBoxText_Default", "Grundform-Vorgaben");
             builder.Save(name.Name + ".dll");
+        }
+
+        /// <summary>
+        /// The host, under UI culture de-DE, loads the add-in copy from its folder. The add-in the
+        /// tests are built against is loaded here already (Host's AddIn field), so the runtime keeps
+        /// it and knows only the test folder: AddInFullPath alone leads to the copy's satellite.
+        /// </summary>
+        private static void LoadAddInCopyInGerman()
+        {
+            AppDomain domain = AppDomain.CurrentDomain;
+            Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
+            using (var host = new Host(Path.Combine((string)domain.GetData("folder"), "RCAddInControlsSampleCS.dll")))
+            {
+                domain.SetData("title", host.Get<GroupBox>("generalShapeSettingsGroupBox").Text);
+
+                MethodInfo resolve = typeof(AppAddIn).GetMethod("ResolveAssembly", BindingFlags.Instance | BindingFlags.NonPublic);
+                Func<string, Assembly> ask = name => (Assembly)resolve.Invoke(host.AddIn, new object[] { null, new ResolveEventArgs(name) });
+                domain.SetData("loaded any version", ask("ObleTiaCAD, Version=9.9.9.9") == typeof(ObleTia.ObleTiaCAD.Application).Assembly);
+                domain.SetData("null otherwise", ask("Missing.Library, Version=1.0.0.0") == null);
+            }
         }
     }
 }
