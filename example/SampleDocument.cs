@@ -29,6 +29,7 @@ namespace Example
             doc.AddLayout(paper, "Layout 1");
             doc.AddLayout(paper, "Layout 2");
             doc.AddDrawing(new Drawing("Detail"));
+            doc.AddLayout(doc.AddDrawing(new Paper("Sheet 2")), "Layout 1");
 
             doc.AddShape(paper, new BasicShape { LayerID = layer0.ID, ColorNumber = 3, LinetypeNumber = 1, LinewidthNumber = 2 });
             doc.AddShape(paper, new BasicShape { LayerID = walls.ID, ColorNumber = 0, LinetypeNumber = 0, LinewidthNumber = 0 });

@@ -52,6 +52,10 @@ namespace RCAddInControlsSampleCS.Tests
                 var layouts = host.Pick<RcDrawingLayoutComboBox>("rcDrawingLayoutComboBox", c => c.SelectedIndex = 1);
                 Assert.Equal("Layout 2", host.Doc.CurrentLayout.Name);
                 Assert.Contains("Sheet 1", layouts.GetItemText(layouts.Items[0]));
+                host.Pick<RcDrawingLayoutComboBox>("rcDrawingLayoutComboBox", c => c.SelectedIndex = 2);
+                Drawing sheet2 = host.Doc.Drawings[2];
+                Assert.Same(sheet2, ((DrawingView)host.App.ActiveWindow.ActiveTabView).Drawing);
+                Assert.Same(sheet2, host.Get<RcDrawingComboBox>("rcDrawingComboBox").GetSelectedDrawing());
                 host.Get<CheckBox>("addPaperNameCheckBox").Checked = false;
                 Assert.DoesNotContain("Sheet 1", layouts.GetItemText(layouts.Items[0]));
 
@@ -152,13 +156,17 @@ namespace RCAddInControlsSampleCS.Tests
                     int size = cells.GetTotalButtonsWidth() / Math.Min(8, name.StartsWith("rcStandard") ? 16 : host.Doc.Colors.UserColors.Count());
                     Host.Raise(cells, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, index % 8 * size + size / 2, index / 8 * size + size / 2, 0));
                 };
+                var layerColor = host.Get<RadioButton>("rcLayerColorRadioButton");
+                host.Select();
+                Assert.True(layerColor.Checked);
                 host.Select(normal);
+                Assert.False(layerColor.Checked);
+                layerColor.PerformClick();
+                Assert.Equal(0, normal.BackgroundColorNumber);
                 cell("rcStandardColorCellsControl", 5);
                 Assert.Equal(6, normal.BackgroundColorNumber);
                 cell("rcUserColorCellsControl", 0);
                 Assert.Equal(17, normal.BackgroundColorNumber);
-                host.Get<RadioButton>("rcLayerColorRadioButton").PerformClick();
-                Assert.Equal(0, normal.BackgroundColorNumber);
 
                 host.Select();
                 cell("rcStandardColorCellsControl", 8);

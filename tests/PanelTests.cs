@@ -1,5 +1,6 @@
 using ObleTia.ObleTiaCAD;
 using ObleTia.ObleTiaCAD.UI.Controls;
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -34,22 +35,30 @@ namespace RCAddInControlsSampleCS.Tests
         }
 
         [Fact]
-        public void J14_FloatingBarIsSizedToTabControl_DockedBarLeftAlone()
+        public void J14_FloatingBarIsSizedToTabControl_DisplayFontGiven_DockedBarLeftAlone()
         {
             using (var host = new Host())
             {
-                Size tabs = new Size(host.Get<TabControl>("rcControlsTabControl").Right, host.Get<TabControl>("rcControlsTabControl").Bottom);
+                host.Get<CheckBox>("showLayerInComboBoxCheckBox").Checked = false;
+                var list = host.Get<ListBox>("layerListBox");
+                var tabControl = host.Get<TabControl>("rcControlsTabControl");
+                Func<Size> tabs = () => new Size(tabControl.Right, tabControl.Bottom);
                 host.Bar.Floating = true;
                 Host.Pump();
-                Assert.Equal(tabs, host.Panel.Size);
+                Assert.Equal(tabs(), host.Panel.Size);
 
                 host.Panel.FindForm().ClientSize = new Size(300, 300);
-                host.App.Settings.DisplayFontRatio = 1.5;
-                Assert.NotEqual(tabs, host.Panel.Size);
+                float fontSize = host.Panel.Font.Size;
+                int itemHeight = list.ItemHeight;
+                host.App.Settings.ChangeDisplayFont = true;
+                Assert.NotEqual(tabs(), host.Panel.Size);
+                Assert.Equal(fontSize, host.Panel.Font.Size);
 
                 host.App.AddInManager.UseDisplayFont = true;
-                host.App.Settings.DisplayFontRatio = 1.2;
-                Assert.Equal(tabs, host.Panel.Size);
+                host.App.Settings.DisplayFontRatio = 1.5;
+                Assert.True(host.Panel.Font.Size > fontSize);
+                Assert.True(list.ItemHeight > itemHeight);
+                Assert.Equal(tabs(), host.Panel.Size);
 
                 host.Bar.Floating = false;
                 Size docked = host.Panel.Size;

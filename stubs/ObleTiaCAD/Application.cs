@@ -6,9 +6,11 @@ using ObleTia.ObleTiaCAD.UI;
 using System;
 using System.AddIn;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 
 namespace ObleTia.ObleTiaCAD
 {
@@ -168,6 +170,7 @@ namespace ObleTia.ObleTiaCAD
             Document = doc;
             if (doc.CurrentDrawing != null)
                 ActiveTabView = new DrawingView(doc.CurrentDrawing);
+            doc.CurrentLayoutChanged += layout => ShowView(layout.Paper);
         }
 
         public Document Document { get; }
@@ -185,7 +188,13 @@ namespace ObleTia.ObleTiaCAD
             Document.CurrentDrawing = drawing;
             if (drawing is Paper paper && Document.CurrentLayout?.Paper != paper && paper.Layouts.Count > 0)
                 Document.CurrentLayout = paper.Layouts[0];
-            ActivateTabView(new DrawingView(drawing));
+            ShowView(drawing);
+        }
+
+        private void ShowView(Drawing drawing)
+        {
+            if ((ActiveTabView as DrawingView)?.Drawing != drawing)
+                ActivateTabView(new DrawingView(drawing));
         }
     }
 
@@ -275,7 +284,17 @@ namespace ObleTia.ObleTiaCAD
         internal void OnSelectionChanged() => SelectionChanged?.Invoke(this, new SelectionChangedEventArgs(ActiveDocument));
         internal void OnShapeChanged(Shape shape) => ShapeChanged?.Invoke(this, new ShapeEventArgs(shape));
         internal void OnTabViewActivated(TabView view) => TabViewActivated?.Invoke(this, new TabViewEventArgs(view));
-        internal void OnApplicationSettingsChanged(ApplicationSettings settings) => ApplicationSettingsChanged?.Invoke(this, new ApplicationSettingsEventArgs(settings));
+
+        /// <summary>While the host uses the display font, each bar's panel gets it before the event is raised.</summary>
+        internal void OnApplicationSettingsChanged(ApplicationSettings settings)
+        {
+            if (AddInManager.UseDisplayFont)
+                DockingBars.SetFont(settings.ChangeDisplayFont
+                    ? new Font(settings.DisplayFontName, (float)(Control.DefaultFont.Size * settings.DisplayFontRatio))
+                    : Control.DefaultFont);
+            ApplicationSettingsChanged?.Invoke(this, new ApplicationSettingsEventArgs(settings));
+        }
+
         internal void OnDockingBarFloated(DockingBar bar) => DockingBarFloated?.Invoke(this, new DockingBarEventArgs(bar));
         internal void OnDockingBarVisibleChanged(DockingBar bar) => DockingBarVisibleChanged?.Invoke(this, new DockingBarEventArgs(bar));
     }

@@ -54,12 +54,14 @@ namespace ObleTia.ObleTiaCAD
         public List<Shape> Shapes { get; } = new List<Shape>();
         public Drawing CurrentDrawing { get; internal set; }
 
-        /// <summary>The current layout; setting it also makes its paper the current drawing.</summary>
+        /// <summary>The current layout; setting it also makes its paper the current drawing, whose view the window shows.</summary>
         public Layout CurrentLayout
         {
             get { return currentLayout; }
-            set { currentLayout = value; CurrentDrawing = value.Paper; }
+            set { currentLayout = value; CurrentDrawing = value.Paper; CurrentLayoutChanged?.Invoke(value); }
         }
+
+        internal event Action<Layout> CurrentLayoutChanged;
 
         internal int NewID()
         {

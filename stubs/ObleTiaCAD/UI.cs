@@ -187,6 +187,12 @@ namespace ObleTia.ObleTiaCAD.UI
             bar.Floating = !docked;
             return bar;
         }
+
+        internal void SetFont(Font font)
+        {
+            foreach (CustomDockingBar bar in bars.Where(b => b.UserCtrl != null))
+                bar.UserCtrl.Font = font;
+        }
     }
 
     public class PropertiesBar
@@ -215,6 +221,7 @@ namespace ObleTia.ObleTiaCAD.UI
         private readonly Application app;
         private readonly MenuStrip menu = new MenuStrip();
         private readonly ToolStripMenuItem addInMenu = new ToolStripMenuItem("Add-ins");
+        private readonly ToolStripMenuItem settingsMenu = new ToolStripMenuItem("Settings");
         private readonly ListBox shapeList = new ListBox
         {
             Dock = DockStyle.Fill, SelectionMode = SelectionMode.MultiExtended, DrawMode = DrawMode.OwnerDrawFixed, IntegralHeight = false
@@ -229,6 +236,16 @@ namespace ObleTia.ObleTiaCAD.UI
             ClientSize = new Size(900, 640);
             DockArea = new Panel { Dock = DockStyle.Right, Width = 460, AutoScroll = true };
             menu.Items.Add(addInMenu);
+            menu.Items.Add(settingsMenu);
+            AddSetting("Use display font", () => app.AddInManager.UseDisplayFont, on => app.AddInManager.UseDisplayFont = on);
+            AddSetting("Change display font", () => app.Settings.ChangeDisplayFont, on => app.Settings.ChangeDisplayFont = on);
+            AddSetting("Display font ratio 1.5", () => app.Settings.DisplayFontRatio == 1.5, on => app.Settings.DisplayFontRatio = on ? 1.5 : 1.0);
+            settingsMenu.DropDownItems.Add("Selected shape color...", null, (s, e) =>
+            {
+                using (var dialog = new ColorDialog { Color = Color.FromArgb(app.Settings.SelectedShapeColor) })
+                    if (dialog.ShowDialog(this) == DialogResult.OK)
+                        app.Settings.SelectedShapeColor = dialog.Color.ToArgb();
+            });
             Controls.Add(shapeList);
             Controls.Add(viewLabel);
             Controls.Add(new Splitter { Dock = DockStyle.Right });
@@ -247,6 +264,14 @@ namespace ObleTia.ObleTiaCAD.UI
         }
 
         internal Panel DockArea { get; }
+
+        /// <summary>A check item of the Settings menu, so that the host's settings can be changed from the start.</summary>
+        private void AddSetting(string text, Func<bool> get, Action<bool> set)
+        {
+            var item = new ToolStripMenuItem(text) { Checked = get() };
+            item.Click += (s, e) => { set(!get()); item.Checked = get(); };
+            settingsMenu.DropDownItems.Add(item);
+        }
 
         private void UpdateAddInMenu()
         {

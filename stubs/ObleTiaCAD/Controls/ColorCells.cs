@@ -35,6 +35,13 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
             Invalidate();
         }
 
+        /// <summary>Room for the swatch after the text, when the button sizes itself.</summary>
+        public override Size GetPreferredSize(Size proposedSize)
+        {
+            Size size = base.GetPreferredSize(proposedSize);
+            return new Size(size.Width + Font.Height + 4, size.Height);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
@@ -98,11 +105,17 @@ namespace ObleTia.ObleTiaCAD.UI.Controls
             return Math.Min(columns, cells.Count) * cellSize;
         }
 
-        /// <summary>Selects the cell with the color's number; false (and none selected) where no cell has it.</summary>
+        /// <summary>
+        /// Checks the cell with the color's number, reported as a pick is; false (and none
+        /// selected) where no cell has it.
+        /// </summary>
         public bool SetSelectCellColor(ColorItem color)
         {
             int index = color == null ? -1 : cells.FindIndex(c => c.Number == color.Number);
-            SetSelected(index);
+            if (index >= 0)
+                Pick(index);
+            else
+                SetSelected(-1);
             return index >= 0;
         }
 
