@@ -30,7 +30,9 @@ namespace RCAddInControlsSampleCS
 
             // get the dpi factor for the used display settings
             // e.g. 1.0 for 96dpi, 1.2 for 120dpi, 1.5 for 144dpi
-            float dpiFactor = Graphics.FromHwnd(IntPtr.Zero).DpiX / 96;
+            float dpiFactor;
+            using (Graphics screenGraphics = Graphics.FromHwnd(IntPtr.Zero))
+                dpiFactor = screenGraphics.DpiX / 96;
 
             // Calculate our initial width and height of our docking bars so that they look the same with any display settings
             // We need the width and height in actual pixels: 450 x 550 at 96dpi, 540 x 660 at 120dpi, 675 x 825 at 144dpi.

@@ -726,7 +726,7 @@ namespace RCAddInControlsSampleCS
                 }
                 else
                 {
-                    brush = new SolidBrush(Color.WhiteSmoke);
+                    brush = Brushes.WhiteSmoke;
                 }
 
                 Rectangle backRect = Rectangle.Inflate(e.Bounds, -2, -2);
